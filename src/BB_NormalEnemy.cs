@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class BB_NormalEnemy : BB_EnemyBase
+{
+    //构造函数
+    public BB_NormalEnemy()
+    {
+
+    }
+    #region 底层接口
+    protected override void bb_OnEnable()
+    {
+        base.bb_OnEnable();
+        ani = GetComponent<Animation>();
+        ani.Stop();
+        ani.clip = ani.GetClip("ghost_idle_hover");
+        ani.Play();
+    }
+    #endregion
+
+    #region 实现接口
+    protected override void BB_InitData()
+    {
+        bb_enemyBaseData = BB_DB.Instance.GetSimpleData<BB_EnemyBaseData>("select * from bb_enemy_base where bb_id_name='NormalEnemy'");
+    }
+    #endregion
+}

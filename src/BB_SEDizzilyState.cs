@@ -1,0 +1,18 @@
+public class BB_SEDizzilyState : BB_EnemyStateBase
+{
+    private float keepTime;
+    public BB_SEDizzilyState(float keepTime,BB_EnemyBase character, UnityEngine.GameObject owner) : base(character, owner)
+    {
+        this.keepTime = keepTime;
+    }
+
+    public override void StateAction()
+    {
+        
+    }
+
+    public override void StateChange()
+    {
+        
+    }
+}
