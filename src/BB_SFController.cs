@@ -33,6 +33,7 @@ public class BB_SFController : BB_GameBase
     protected override void bb_OtherUpdate()
     {
         base.bb_OtherUpdate();
+        this.DisplayTime();
         if (this.currentHP<=0)
         {
             GetComponent<UnityEngine.AudioSource>().Play();
@@ -48,11 +49,16 @@ public class BB_SFController : BB_GameBase
             }
             this.Invoke("Lose", 3f);
         }
+        else if (this.timer >= this.EndTime)
+        {
+            BB_GameController._instance.bb_gameType = BB_GameType.Pause;
+            this.Vectory();
+        }
     }
 
     private void DisplayTime()
     {
-        this.timer = UnityEngine.Time.time;
+        this.timer += UnityEngine.Time.deltaTime;
     }
 
     private void Vectory()
@@ -61,6 +67,7 @@ public class BB_SFController : BB_GameBase
         int moneyTemp = (int) (getMoney+getMoney*partValue);
         int experienceTemp = getExperience + (int) (getExperience*partValue);
         this.EndUI.SetActive(true);
+        Score.text = getMoney + getExperience + string.Empty;
     }
     private void Lose()
     {

@@ -1,6 +1,6 @@
 /*
- * Carries a lifetime value, 1 by default, that can be set in the Inspector; its Awake has an empty
- * body.
+ * Removes its object lifetime seconds after it wakes; the lifetime is 1 by default and can be set
+ * in the Inspector.
  */
 using UnityEngine;
 
@@ -10,5 +10,6 @@ public class Destroy : MonoBehaviour
 
     void Awake()
     {
+        Destroy(gameObject, lifetime);
     }
 }
