@@ -15,21 +15,18 @@ public static class Scenes
         EngineHost.RegisterScene("PlayScene", BuildPlay);
     }
 
-    static GameObject Make(string name, float x, float y, float z, GameObject parent = null, string tag = "Untagged")
+    static GameObject Place(GameObject go, float x, float y, float z, GameObject parent)
     {
-        var go = new GameObject(name) { tag = tag };
         go.transform.position = new Vector3(x, y, z);
         if (parent != null) go.transform.SetParent(parent.transform);
         return go;
     }
 
-    static GameObject Panel(string name, float x, float y, GameObject parent = null)
-    {
-        var go = new GameObject(name, typeof(RectTransform));
-        go.transform.position = new Vector3(x, y, 0);
-        if (parent != null) go.transform.SetParent(parent.transform);
-        return go;
-    }
+    static GameObject Make(string name, float x, float y, float z, GameObject parent = null, string tag = "Untagged") =>
+        Place(new GameObject(name) { tag = tag }, x, y, z, parent);
+
+    static GameObject Panel(string name, float x, float y, GameObject parent = null) =>
+        Place(new GameObject(name, typeof(RectTransform)), x, y, 0, parent);
 
     static BoxCollider Box(GameObject go, float x, float y, float z, bool trigger = false)
     {

@@ -5,6 +5,7 @@
  */
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +32,9 @@ public abstract class GameTest : IDisposable
     }
 
     protected static string Do(string command) => Program.Execute(command);
+
+    /// <summary>The one active object or component of that type.</summary>
+    protected static T One<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>().Single();
 
     /// <summary>Begin from the title: the play scene loads and stands behind its hint.</summary>
     protected static void Play()

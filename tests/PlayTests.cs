@@ -6,7 +6,6 @@ using Object = UnityEngine.Object;
 
 public class PlayTests : GameTest
 {
-    static T One<T>() where T : Object => Object.FindObjectsOfType<T>().Single();
     static float Mask(Component icon) => icon.transform.GetChild(0).GetComponent<Image>().fillAmount;
 
     /// <summary>An enemy from the pool, facing the home, at z on the middle of the road.</summary>

@@ -5,7 +5,6 @@ using Object = UnityEngine.Object;
 
 public class SaveTests : GameTest
 {
-    static T One<T>() where T : Object => Object.FindObjectsOfType<T>().Single();
     static BB_PlayerBombData SavedBomb(string name) =>
         BB_DB.Instance.GetData<BB_PlayerBombData>("select * from bb_player_bomb").Single(b => b.bb_id_name == name);
 
