@@ -360,15 +360,15 @@ public class BB_NESlowlyState : BB_EnemyStateBase
     float cutValue;
     float keepTime;
     float timer;
-    float origSpeed;
+    float cutSpeed;
 
     public BB_NESlowlyState(float cutValue, float keepTime, BB_EnemyBase c, GameObject e)
         : base(c, e)
     {
         this.cutValue = cutValue;
         this.keepTime = keepTime;
-        origSpeed = context.bb_enemyBaseData.bb_move_speed;
-        context.bb_enemyBaseData.bb_move_speed *= cutValue;
+        cutSpeed = context.bb_enemyBaseData.bb_move_speed * (1 - cutValue);
+        context.bb_enemyBaseData.bb_move_speed -= cutSpeed;
     }
 
     public override void StateAction()
@@ -380,7 +380,7 @@ public class BB_NESlowlyState : BB_EnemyStateBase
         else
         {
             timer = 0;
-            context.bb_enemyBaseData.bb_move_speed = origSpeed;            
+            context.bb_enemyBaseData.bb_move_speed += cutSpeed;            
             RemoveState();
         }
     }

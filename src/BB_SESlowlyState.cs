@@ -3,14 +3,14 @@ public class BB_SESlowlyState : BB_EnemyStateBase
     private float cutValue;
     private float keepTime;
     private float timer;
-    private float origSpeed;
+    private float cutSpeed;
     public BB_SESlowlyState(float cutValue, float keepTime, BB_EnemyBase character, UnityEngine.GameObject owner) : base(
         character, owner)
     {
         this.cutValue = cutValue;
         this.keepTime = keepTime;
-        this.origSpeed = context.bb_enemyBaseData.bb_move_speed;
-        context.bb_enemyBaseData.bb_move_speed *= cutValue;
+        this.cutSpeed = context.bb_enemyBaseData.bb_move_speed * (1 - cutValue);
+        context.bb_enemyBaseData.bb_move_speed -= cutSpeed;
     }
 
     public override void StateAction()
@@ -22,7 +22,7 @@ public class BB_SESlowlyState : BB_EnemyStateBase
         else
         {
             timer =0f;
-            context.bb_enemyBaseData.bb_move_speed =origSpeed;
+            context.bb_enemyBaseData.bb_move_speed +=cutSpeed;
             RemoveState();
         }
     }

@@ -84,16 +84,24 @@ public class PlayTests : GameTest
         Assert.Single(Object.FindObjectsOfType<BB_FreezeBoom>());
     }
 
-    [Fact]
-    public void AFreezeBlastSlowsEnemiesForItsKeepTime()
+    [Theory]
+    [InlineData("NormalEnemy", 1f)]
+    [InlineData("StrongEnemy", 0.7f)]
+    public void AFreezeBlastSlowsEnemiesForItsKeepTime(string name, float speed)
     {
         Playing();
-        var enemy = Enemy<BB_EnemyBase>("StrongEnemy", 15);
+        var enemy = Enemy<BB_EnemyBase>(name, 15);
         BB_ObjectPool._instance.Get("FreezeBomb", enemy.transform.position, Quaternion.identity);
         Do("wait 0.06");
-        Assert.Equal(0.35f, enemy.bb_enemyBaseData.bb_move_speed, 3);
-        Do("wait 3");
-        Assert.Equal(0.7f, enemy.bb_enemyBaseData.bb_move_speed, 3);
+        Assert.Equal(speed / 2, enemy.bb_enemyBaseData.bb_move_speed, 3);
+        Do("wait 1");
+        BB_ObjectPool._instance.Get("FreezeBomb", enemy.transform.position, Quaternion.identity);
+        Do("wait 0.06");
+        Assert.Equal(speed / 4, enemy.bb_enemyBaseData.bb_move_speed, 3);
+        Do("wait 2");
+        Assert.Equal(speed * 3 / 4, enemy.bb_enemyBaseData.bb_move_speed, 3);
+        Do("wait 1.5");
+        Assert.Equal(speed, enemy.bb_enemyBaseData.bb_move_speed, 3);
     }
 
     [Fact]
