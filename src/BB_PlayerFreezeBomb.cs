@@ -44,8 +44,9 @@ public class BB_PlayerFreezeBomb : BB_BombBase
             {
                 experience = experience - temp;
                 bb_playerBombData.bb_level += 1;
+                bb_playerBombData.bb_experience = 0;
                 BB_DB.Instance.UpdateData(string.
-                   Format("update bb_player_bomb set bb_level={0} where bb_id_name='FreezeBomb'",
+                   Format("update bb_player_bomb set bb_level={0},bb_experience=0 where bb_id_name='FreezeBomb'",
                 bb_playerBombData.bb_level));
             }
         }

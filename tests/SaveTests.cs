@@ -71,17 +71,17 @@ public class SaveTests : GameTest
         experience = 100;
         normal.BB_LevelUp(ref experience);
         Assert.Equal(30, experience);
-        Assert.Equal(2, SavedBomb("NormalBomb").bb_level);
+        Assert.Equal((2, 0), (SavedBomb("NormalBomb").bb_level, SavedBomb("NormalBomb").bb_experience));
         experience = 1000;
         normal.BB_LevelUp(ref experience);
         Assert.Equal(3, SavedBomb("NormalBomb").bb_level);
         normal.BB_LevelUp(ref experience);
-        Assert.Equal(810, experience);
+        Assert.Equal(760, experience);
         Assert.Equal(3, SavedBomb("NormalBomb").bb_level);
 
         experience = 200;
         One<BB_PlayerFreezeBombMaker>().BB_LevelUp(ref experience);
         Assert.Equal(80, experience);
-        Assert.Equal(2, SavedBomb("FreezeBomb").bb_level);
+        Assert.Equal((2, 0), (SavedBomb("FreezeBomb").bb_level, SavedBomb("FreezeBomb").bb_experience));
     }
 }
