@@ -67,7 +67,7 @@ public class BB_SFController : BB_GameBase
         int moneyTemp = (int) (getMoney+getMoney*partValue);
         int experienceTemp = getExperience + (int) (getExperience*partValue);
         this.EndUI.SetActive(true);
-        Score.text = getMoney + getExperience + string.Empty;
+        Score.text = moneyTemp + experienceTemp + string.Empty;
     }
     private void Lose()
     {
@@ -75,7 +75,7 @@ public class BB_SFController : BB_GameBase
         int moneyTemp = (int) (getMoney*0.5f);
         int experienceTemp = (int) (getExperience*0.5f);
         this.EndUI.SetActive(true);
-        Score.text = getMoney + getExperience + string.Empty;
+        Score.text = moneyTemp + experienceTemp + string.Empty;
     }
 
     public void BB_ChangeHP(int value)

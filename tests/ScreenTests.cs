@@ -90,9 +90,9 @@ public class ScreenTests : GameTest
         Assert.Null(GameObject.Find("EndUI"));
         Do("wait 1");
         Assert.Equal(0, Time.timeScale);
-        Assert.Contains("Score 15", Do("wait 0.02"));
+        Assert.Contains("Score 7", Do("wait 0.02"));
         Assert.True(SF.EndUI.transform.position.y > Screen.height);
-        Assert.Contains("End screen at y 960, Score 15", Do("wait 1"));
+        Assert.Contains("End screen at y 960, Score 7", Do("wait 1"));
     }
 
     [Fact]
