@@ -57,6 +57,7 @@ public class BB_DB
                     //等待读取完成
                 }
                 File.WriteAllBytes(BB_DBConfig.dbpath, www.bytes);
+                www.Dispose();
             }
             conn = new SqliteConnection("Data Source = " + BB_DBConfig.dbpath);
             conn.Open();
@@ -72,6 +73,10 @@ public class BB_DB
     {
         try
         {
+            if (dataReader != null)   //读取关闭
+            {
+                dataReader.Dispose();
+            }
             if (conn != null)   //连接关闭
             {
                 conn.Dispose();

@@ -49,8 +49,8 @@ namespace UnityEngine
         public static int height => 1920;
     }
 
-    /// <summary>Reads a "jar:file://A!/B" URL as the file B under the folder A, at once.</summary>
-    public class WWW
+    /// <summary>Reads a "jar:file://A!/B" URL as the file B under the folder A, at once; Dispose lets the bytes go.</summary>
+    public class WWW : System.IDisposable
     {
         public WWW(string url)
         {
@@ -59,6 +59,8 @@ namespace UnityEngine
         }
 
         public bool isDone => true;
-        public byte[] bytes { get; }
+        public byte[] bytes { get; private set; }
+
+        public void Dispose() => bytes = null;
     }
 }
