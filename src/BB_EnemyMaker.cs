@@ -60,6 +60,11 @@ public class BB_EnemyMaker : BB_GameBase
             stopTimer -= Time.deltaTime;
         }
     }
+
+    private void OnDestroy()
+    {
+        BB_StopTimeGoodsController.bb_StopTime -= BB_TimeStop;
+    }
     #endregion
     #region 自己定义的接口
     private void BB_TimeStop(float keepTime)

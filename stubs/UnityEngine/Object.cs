@@ -1,8 +1,9 @@
 /*
  * Stand-in for the engine's scene objects (UnityEngine): Object, GameObject, Component, Transform,
  * RectTransform and MonoBehaviour, with the members the scripts and the example host call. Scripts
- * get their messages (Awake, OnEnable, Start, Update, FixedUpdate, OnDisable, OnTriggerEnter) by
- * name, private ones included, in the order the engine sends them. Nothing is drawn.
+ * get their messages (Awake, OnEnable, Start, Update, FixedUpdate, OnDisable, OnDestroy,
+ * OnTriggerEnter) by name, private ones included, in the order the engine sends them. Nothing is
+ * drawn.
  */
 using System;
 using System.Collections;
@@ -123,6 +124,7 @@ namespace UnityEngine
 
         void Forget()
         {
+            foreach (var behaviour in components.OfType<MonoBehaviour>()) behaviour.Destroyed();
             EngineHost.objects.Remove(this);
             EngineHost.behaviours.RemoveAll(b => b.gameObject == this);
             foreach (var child in transform.children) child.gameObject.Forget();
@@ -132,6 +134,7 @@ namespace UnityEngine
         {
             removed = true;
             Refresh(false);
+            foreach (var behaviour in components.OfType<MonoBehaviour>()) behaviour.Destroyed();
         }
     }
 
@@ -218,6 +221,12 @@ namespace UnityEngine
                 EngineHost.Stop(this);
                 Send("OnDisable");
             }
+        }
+
+        /// <summary>OnDestroy, for a script that woke, when its object is removed or its scene unloaded.</summary>
+        internal void Destroyed()
+        {
+            if (awake) Send("OnDestroy");
         }
 
         internal void TryStart()
