@@ -38,7 +38,6 @@ public class BB_GameBase : UnityEngine.MonoBehaviour
         
     }
     
-    //creator
     private void Awake()
     {
         bb_Awake();
@@ -63,7 +62,6 @@ public class BB_GameBase : UnityEngine.MonoBehaviour
         bb_Start();
     }
 
-    //game-destroyer
     private void OnDisable()
     {
         Logout();

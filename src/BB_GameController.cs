@@ -10,7 +10,6 @@ public class BB_GameController : UnityEngine.MonoBehaviour
     public BB_GameType bb_gameType =  BB_GameType.Play;
     
     
-    //creator
     void Awake()
     {
         _instance = this;

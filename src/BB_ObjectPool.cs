@@ -8,14 +8,12 @@ public class BB_ObjectPool : BB_GameBase
     private System.Collections.Generic.Dictionary<string, System.Collections.Generic.Stack<UnityEngine.GameObject>> pool;
 
     public static BB_ObjectPool _instance;
-    //creator
     protected override void bb_Awake()
     {
         base.bb_Awake();
         _instance = this;
     }
 
-    //creator
     protected override void bb_Start()
     {
         pool = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Stack<UnityEngine.GameObject>>();

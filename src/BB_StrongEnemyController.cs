@@ -1,7 +1,6 @@
 using System.Linq;
 public class BB_StrongEnemyController : BB_StrongEnemy,BB_IEnemyController
 {
-    //creator
     protected override void bb_OnEnable()
     {
         base.bb_OnEnable();
@@ -9,7 +8,6 @@ public class BB_StrongEnemyController : BB_StrongEnemy,BB_IEnemyController
         BB_StopTimeGoodsController.bb_StopTime +=BB_Stop;
     }
     
-    //updator
     protected override void bb_EnemyUpdate()
     {
         base.bb_EnemyUpdate();
@@ -20,7 +18,6 @@ public class BB_StrongEnemyController : BB_StrongEnemy,BB_IEnemyController
         }
     }
     
-    //game-destroyer
     protected override void bb_OnDisable()
     {
         base.bb_OnDisable();
