@@ -42,11 +42,11 @@ public class BB_EnemyMaker : BB_GameBase
                 }               
 
 
-                int temp = Random.Range(0, enemyPrefabs.Length);
+                int enemyIndex = Random.Range(0, enemyPrefabs.Length);
                 float xPosition = Random.Range(startPoint.position.x, endPoint.position.x);
 
 
-                BB_ObjectPool._instance.Get(enemyPrefabs[temp].name,
+                BB_ObjectPool._instance.Get(enemyPrefabs[enemyIndex].name,
                     new Vector3(xPosition, startPoint.position.y, startPoint.position.z), Quaternion.Euler(0, 180, 0));
                 makeTimer = 0;
                 time = Random.Range(minTime, maxTime);

@@ -48,7 +48,7 @@ public class BB_GameBase : UnityEngine.MonoBehaviour
         
         if (BB_GameController._instance != null)
         {
-            Login();
+            Register();
         }
         bb_OnEnable();
     }
@@ -57,18 +57,18 @@ public class BB_GameBase : UnityEngine.MonoBehaviour
     {
         if (!registered)
         {
-            Login();
+            Register();
         }
         bb_Start();
     }
 
     private void OnDisable()
     {
-        Logout();
+        Unregister();
         bb_OnDisable();
     }
         
-    void Login()
+    void Register()
     {
         BB_GameController._instance.bb_PlayerUpdate += bb_PlayerUpdate;
         BB_GameController._instance.bb_BombUpdate += bb_BombUpdate;
@@ -76,7 +76,7 @@ public class BB_GameBase : UnityEngine.MonoBehaviour
         BB_GameController._instance.bb_OtherUpdate += bb_OtherUpdate;
         registered = true;
     }
-    void Logout()
+    void Unregister()
     {
         BB_GameController._instance.bb_PlayerUpdate -= bb_PlayerUpdate;
         BB_GameController._instance.bb_BombUpdate -= bb_BombUpdate;

@@ -90,16 +90,16 @@ public class BB_NormalEnemyController : BB_NormalEnemy, BB_IEnemyController
 
     public void BB_Move()
     {
-        bool isBetter = true;//如果有MoveState DizzilyState StopState则不添加状态
+        bool allowMove = true;//如果有MoveState DizzilyState StopState则不添加状态
         for (int i = 0; i < bb_currentState.Count; i++)
         {
             if (bb_currentState[i].GetType().ToString() == "BB_NEMoveState" || bb_currentState[i].GetType().ToString() == "BB_NEDizzilyState" || bb_currentState[i].GetType().ToString() == "BB_NEStopState")
             {
-                isBetter = false;
+                allowMove = false;
                 break;
             }
         }
-        if (isBetter)
+        if (allowMove)
         {
             bb_currentState.Add(new BB_NEMoveState(this, this.gameObject));
         }
@@ -122,16 +122,16 @@ public class BB_NormalEnemyController : BB_NormalEnemy, BB_IEnemyController
 
     public void BB_Attack()
     {
-        bool isBetter = true;//如果有AttackState DizzilyState StopState则不添加状态
+        bool allowAttack = true;//如果有AttackState DizzilyState StopState则不添加状态
         for (int i = 0; i < bb_currentState.Count; i++)
         {
             if (bb_currentState[i].GetType().ToString() == "BB_NEAttackState" || bb_currentState[i].GetType().ToString() == "BB_NEDizzilyState" || bb_currentState[i].GetType().ToString() == "BB_NEStopState")
             {
-                isBetter = false;
+                allowAttack = false;
                 break;
             }
         }
-        if (isBetter)
+        if (allowAttack)
         {
             bb_currentState.Add(new BB_NEAttackState(this, this.gameObject));
         }

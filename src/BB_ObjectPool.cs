@@ -4,7 +4,7 @@ public class BB_ObjectPool : BB_GameBase
     public UnityEngine.GameObject[] enemyPrefabs;
     public UnityEngine.GameObject[] particlePrefabs;
     
-    private System.Collections.Generic.Dictionary<string, UnityEngine.GameObject> Staples;//复用物体备忘录
+    private System.Collections.Generic.Dictionary<string, UnityEngine.GameObject> prefabs;//复用物体备忘录
     private System.Collections.Generic.Dictionary<string, System.Collections.Generic.Stack<UnityEngine.GameObject>> pool;
 
     public static BB_ObjectPool _instance;
@@ -17,19 +17,19 @@ public class BB_ObjectPool : BB_GameBase
     protected override void bb_Start()
     {
         pool = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Stack<UnityEngine.GameObject>>();
-        Staples = new System.Collections.Generic.Dictionary<string, UnityEngine.GameObject>();
+        prefabs = new System.Collections.Generic.Dictionary<string, UnityEngine.GameObject>();
         
         foreach (var obj in this.bombPrefabs)
         {
-            Staples.Add(obj.name,obj);
+            prefabs.Add(obj.name,obj);
         }
         foreach (var obj in this.enemyPrefabs)
         {
-            Staples.Add(obj.name,obj);
+            prefabs.Add(obj.name,obj);
         }
         foreach (var obj in this.particlePrefabs)
         {
-            Staples.Add(obj.name,obj);
+            prefabs.Add(obj.name,obj);
         }
     }
     
@@ -46,7 +46,7 @@ public class BB_ObjectPool : BB_GameBase
         }
         else
         {
-            go = UnityEngine.Object.Instantiate(Staples[name], position, rotation) as UnityEngine.GameObject;
+            go = UnityEngine.Object.Instantiate(prefabs[name], position, rotation) as UnityEngine.GameObject;
         }
         return go;
     }

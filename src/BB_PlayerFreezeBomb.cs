@@ -30,9 +30,9 @@ public class BB_PlayerFreezeBomb : BB_BombBase
     {
         if (bb_playerBombData.bb_level < maxLevel)
         {
-            int temp = bb_playerBombData.bb_level * 120 - bb_playerBombData.bb_experience;
+            int neededExperience = bb_playerBombData.bb_level * 120 - bb_playerBombData.bb_experience;
             //当前所得经验小于所需升级经验
-            if (temp > experience)
+            if (neededExperience > experience)
             {
                 bb_playerBombData.bb_experience += experience;
                 experience = 0;
@@ -42,7 +42,7 @@ public class BB_PlayerFreezeBomb : BB_BombBase
             }
             else
             {
-                experience = experience - temp;
+                experience = experience - neededExperience;
                 bb_playerBombData.bb_level += 1;
                 bb_playerBombData.bb_experience = 0;
                 BB_DB.Instance.UpdateData(string.

@@ -52,7 +52,7 @@ public class BB_SFController : BB_GameBase
         else if (this.timer >= this.EndTime)
         {
             BB_GameController._instance.bb_gameType = BB_GameType.Pause;
-            this.Vectory();
+            this.Victory();
         }
     }
 
@@ -61,7 +61,7 @@ public class BB_SFController : BB_GameBase
         this.timer += UnityEngine.Time.deltaTime;
     }
 
-    private void Vectory()
+    private void Victory()
     {
         float partValue = (float) currentHP / (float) HP;
         int moneyTemp = (int) (getMoney+getMoney*partValue);

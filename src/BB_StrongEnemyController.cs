@@ -77,18 +77,18 @@ public class BB_StrongEnemyController : BB_StrongEnemy,BB_IEnemyController
     
     public void BB_Move()
     {
-        bool alowMove=true;
+        bool allowMove=true;
         for (int i = 0; i < this.bb_currentState.Count; i++)
         {
             if (bb_currentState[i].GetType().ToString()=="BB_SEMoveState"
                 ||bb_currentState[i].GetType().ToString()=="BB_SEDizzilyState"
                 ||bb_currentState[i].GetType().ToString()=="BB_SEStopState")
             {
-                alowMove = false;
+                allowMove = false;
                 break;
             }
         }
-        if(alowMove)
+        if(allowMove)
             this.bb_currentState.Add(new BB_SEMoveState(this, gameObject));
     }
     
