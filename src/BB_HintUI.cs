@@ -11,7 +11,7 @@ public class BB_HintUI : BB_GameBase, IPointerDownHandler
 {
     protected override void bb_Start()
     {
-        base.bb_Awake();
+        base.bb_Start();
 
         BB_GameController._instance.bb_gameType = BB_GameType.Pause;
     }
