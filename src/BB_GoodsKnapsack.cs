@@ -36,7 +36,7 @@ public class BB_GoodsKnapsack : BB_Player
             GameObject prefab = goodsList[data01.bb_id_name];
             prefab = Instantiate(prefab, position01.transform.position, Quaternion.identity) as GameObject;
             prefab.transform.SetParent(position01.transform);
-            prefab.transform.localScale = new Vector3(1,1,1);
+            prefab.transform.localScale = Vector3.one;
             prefab.GetComponent<RectTransform>().sizeDelta = new Vector2(position01.GetComponent<RectTransform>().sizeDelta.x-13,position01.GetComponent<RectTransform>().sizeDelta.y-13);
         }
 
@@ -45,7 +45,7 @@ public class BB_GoodsKnapsack : BB_Player
             GameObject prefab = goodsList[data02.bb_id_name];
             prefab = Instantiate(prefab, position02.transform.position, Quaternion.identity) as GameObject;
             prefab.transform.SetParent(position02.transform);
-            prefab.transform.localScale = new Vector3(1, 1, 1);
+            prefab.transform.localScale = Vector3.one;
             prefab.GetComponent<RectTransform>().sizeDelta = new Vector2(position02.GetComponent<RectTransform>().sizeDelta.x-13,position02.GetComponent<RectTransform>().sizeDelta.y-13);
         }
     }
