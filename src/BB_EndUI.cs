@@ -13,10 +13,9 @@ public class BB_EndUI : BB_GameBase
     protected override void bb_OnEnable()
     {
         base.bb_OnEnable();
-        float value = Screen.height/2;
         // SetUpdate(true) runs the tween on unscaled time, so it still plays while Time.timeScale
         // is 0.
-        Tweener moveTween = rt.DOMoveY(value, 1f).SetUpdate(true).SetEase(Ease.InBack);
+        rt.DOMoveY(Screen.height/2, 1f).SetUpdate(true).SetEase(Ease.InBack);
     }
 
     protected override void bb_OnDisable()

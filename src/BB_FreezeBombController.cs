@@ -50,9 +50,8 @@ public class BB_FreezeBombController : BB_GameBase, BB_IBombController
     //爆炸的功能接口
     public void BB_Boom() 
     {
-        string targetName = boomName;
         //在爆炸位置产生特效
-        boom = BB_ObjectPool._instance.Get(targetName, transform.position, Quaternion.identity);
+        boom = BB_ObjectPool._instance.Get(boomName, transform.position, Quaternion.identity);
 
         BB_ObjectPool._instance.Set(gameObject);
     }

@@ -21,7 +21,7 @@ public class BB_PlayerFreezeBomb : BB_BombBase
     protected override void BB_InitData()
     {
         bb_playerBombData = BB_DB.Instance.GetSimpleData<BB_PlayerBombData>
-            (string.Format("select * from bb_player_bomb where bb_id_name='FreezeBomb'"));
+            ("select * from bb_player_bomb where bb_id_name='FreezeBomb'");
     }
     #endregion
     #region 接口

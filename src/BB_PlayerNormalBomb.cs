@@ -21,7 +21,7 @@ public class BB_PlayerNormalBomb : BB_BombBase
     protected override void BB_InitData()
     {
         bb_playerBombData = BB_DB.Instance.GetSimpleData<BB_PlayerBombData>
-            (string.Format("select * from bb_player_bomb where bb_id_name='NormalBomb'"));
+            ("select * from bb_player_bomb where bb_id_name='NormalBomb'");
     }
     #endregion
     #region 接口

@@ -63,7 +63,7 @@ public class BB_SFController : BB_GameBase
 
     private void Victory()
     {
-        float partValue = (float) currentHP / (float) HP;
+        float partValue = (float) currentHP / HP;
         int moneyTemp = (int) (getMoney+getMoney*partValue);
         int experienceTemp = getExperience + (int) (getExperience*partValue);
         this.EndUI.SetActive(true);
@@ -81,7 +81,7 @@ public class BB_SFController : BB_GameBase
     public void BB_ChangeHP(int value)
     {
         this.currentHP += value;
-        StartCoroutine(ChangeHPSlider((float)currentHP/(float)HP));
+        StartCoroutine(ChangeHPSlider((float)currentHP/HP));
     }
 
     System.Collections.IEnumerator ChangeHPSlider(float to)
