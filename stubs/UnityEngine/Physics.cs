@@ -1,6 +1,6 @@
 /*
- * Stand-in for the engine's physics (UnityEngine), plain and no more: rigidbodies with velocity,
- * mass, gravity and AddForce; box colliders as axis-aligned boxes (rotation and scale ignored);
+ * Stand-in for the engine's physics (UnityEngine), plain and no more: rigidbodies of mass 1 with
+ * velocity, gravity and AddForce; box colliders as axis-aligned boxes (rotation and scale ignored);
  * solids push a rigidbody back out and stop it along that axis; OnTriggerEnter when two colliders
  * begin to overlap and one is a trigger; raycasts against the boxes on a layer mask.
  */
@@ -34,16 +34,14 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1f;
-        public bool useGravity = true;
         Vector3 force;
 
-        /// <summary>The default force mode: velocity changes by force / mass times the next physics step.</summary>
+        /// <summary>The default force mode: velocity changes by force (over a mass of 1) times the next physics step.</summary>
         public void AddForce(Vector3 force) => this.force += force;
 
         internal void Move(float step, Collider[] colliders)
         {
-            velocity += (force / mass + (useGravity ? Physics.gravity : Vector3.zero)) * step;
+            velocity += (force + Physics.gravity) * step;
             force = Vector3.zero;
             transform.position += velocity * step;
             foreach (var own in gameObject.GetComponents<Collider>().Where(c => !c.isTrigger))
